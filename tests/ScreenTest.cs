@@ -37,6 +37,8 @@ namespace Torvoza.Kingshop.Tests
                 "INSERT INTO GoodsBarcode VALUES ('6901000000011', 'G001', '01', '原味', '200g'), ('6901000000028', 'G001', '02', '巧克力', '200g'), ('6902000000010', 'G002', '01', '', '500ml');" +
                 "INSERT INTO KS2_JDCategory VALUES ('1100', '休闲食品', '1000', 2), ('1101', '饼干糕点', '1100', 3), ('1201', '茶饮料', '1200', 3);" +
                 "INSERT INTO KS2_JDGoods VALUES ('6901000000011', '1101', 180), ('6901000000028', '1201', 90), ('6902000000010', '1201', 365);");
+            Messages.Clear();
+            _answers.Clear();
             _timer = new Timer { Interval = 200 };
             _timer.Tick += (s, e) => AnswerDialogs();
             _timer.Start();
@@ -94,17 +96,21 @@ namespace Torvoza.Kingshop.Tests
         {
             foreach (System.Windows.Forms.Form dialog in Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => !_answered.Contains(f)).ToList())
             {
-                string answer = _answers.Count > 0 ? _answers.Dequeue() : "OK";
-                if (dialog.GetType().Name == "MessageBoxForm")
+                string kind = dialog.GetType().Name;
+                if (kind != "MessageBoxForm" && kind != "DialogForm")
                 {
-                    _answered.Add(dialog);
+                    continue;
+                }
+                _answered.Add(dialog);
+                string answer = _answers.Count > 0 ? _answers.Dequeue() : "OK";
+                if (kind == "MessageBoxForm")
+                {
                     Messages.Add((string)dialog.GetType().GetField("msgbox_text", Private).GetValue(dialog));
                     Button button = dialog.Controls.OfType<Button>().First(b => b.Text == answer);
                     dialog.BeginInvoke((Action)button.PerformClick);
                 }
-                else if (dialog.GetType().Name == "DialogForm")
+                else
                 {
-                    _answered.Add(dialog);
                     object fileDialog = dialog.GetType().GetField("owner", Private).GetValue(dialog);
                     ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(fileDialog)).Text = answer;
                     dialog.BeginInvoke((Action)((Button)dialog.AcceptButton).PerformClick);

@@ -216,7 +216,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             DataTable table = (DataTable)DataSource;
             table.Rows.Add(table.NewRow());
-            DataGridViewColumn first = GridControl.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+            DataGridViewColumn first = GridControl.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).First();
             GridControl.CurrentCell = GridControl.Rows[RowCount - 1].Cells[first.Index];
         }
 
