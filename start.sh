@@ -9,6 +9,7 @@ missing=""
 command -v mono >/dev/null || missing="$missing mono-complete"
 command -v xvfb-run >/dev/null || missing="$missing xvfb"
 command -v mariadb >/dev/null || missing="$missing mariadb-server"
+command -v curl >/dev/null || missing="$missing curl"
 [ -d /usr/share/fonts/truetype/wqy ] || missing="$missing fonts-wqy-microhei"
 if [ -n "$missing" ]; then
     apt-get update -qq

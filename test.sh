@@ -7,4 +7,8 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build -v q -nologo tests/Tests.csproj
 runner=$(ls ~/.nuget/packages/nunit.consolerunner/3.16.3/tools/nunit3-console.exe)
-xvfb-run -a mono "$runner" tests/bin/Debug/net48/Tests.dll --noresult "$@"
+set +e
+xvfb-run -a mono "$runner" tests/bin/Debug/net48/Tests.dll --result=tests/bin/TestResult.xml "$@"
+rc=$?
+sed -n 's/.*<test-run [^>]*passed="\([0-9]*\)" failed="\([0-9]*\)".*/\1 passed, \2 failed/p' tests/bin/TestResult.xml
+exit $rc
