@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using NUnit.Framework;
@@ -9,6 +10,13 @@ namespace Torvoza.Kingshop.Tests
     /// </summary>
     public class BrowseTests : ScreenTest
     {
+        private static readonly string[] Captions = { "选择", "商品三级分类编号", "条形码", "保质天数" };
+
+        private List<string> VisibleCaptions()
+        {
+            return Grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Select(c => c.HeaderText).ToList();
+        }
+
         [Test]
         public void OpenShowsToolbarSearchAndMappingColumns()
         {
@@ -17,8 +25,7 @@ namespace Torvoza.Kingshop.Tests
                 All<ToolStrip>(Screen).Single().Items.Cast<ToolStripItem>().Where(i => !(i is ToolStripSeparator)).Select(i => i.Text));
             CollectionAssert.AreEqual(new[] { true, true, false, false, false }, new[] { "查找", "编辑", "保存", "取消", "导入" }.Select(Enabled));
             CollectionAssert.AreEqual(new[] { "饼干糕点", "茶饮料" }, Category.Items.Cast<object>().Select(Category.GetItemText));
-            CollectionAssert.AreEqual(new[] { "选择", "商品三级分类编号", "条形码", "保质天数" },
-                Grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Select(c => c.HeaderText));
+            CollectionAssert.AreEqual(Captions, VisibleCaptions());
             CollectionAssert.AreEqual(new[] { "6901000000011", "6901000000028", "6902000000010" }, Barcodes());
         }
 
@@ -31,6 +38,7 @@ namespace Torvoza.Kingshop.Tests
             BarCode.Text = "6901";
             Click("查找");
             CollectionAssert.AreEqual(new[] { "6901000000028" }, Barcodes());
+            CollectionAssert.AreEqual(Captions, VisibleCaptions());
             Category.Text = "";
             Click("查找");
             CollectionAssert.AreEqual(new[] { "6901000000011", "6901000000028" }, Barcodes());

@@ -74,6 +74,8 @@ namespace DevExpress.XtraGrid
             get { return base.DataSource; }
             set
             {
+                // The columns of the old source go, those put in by hand too.
+                Columns.Clear();
                 base.DataSource = value;
                 if (value != null && ColumnCount == 0 && BindingContext != null)
                 {
