@@ -11,19 +11,25 @@ namespace Torvoza.Kingshop.Tests
     public class EditTests : ScreenTest
     {
         /// <summary>
-        /// Edits the category and safe days of the first row, adds a row with Down and types it.
+        /// Edits the safe days of the first row and the category of the second, adds a row with
+        /// Down and types it, choosing the category from the cell's list.
         /// </summary>
         private void EditAndAddRow(object category, object barcode, object safeDays)
         {
             Click("编辑");
-            Grid.Rows[0].Cells["ThirdCategoryNo"].Value = "1201";
             Grid.Rows[0].Cells["SafeDays"].Value = 30;
+            Grid.Rows[1].Cells["ThirdCategoryNo"].Value = "1101";
             int last = Grid.RowCount - 1;
             Grid.CurrentCell = Grid.Rows[last].Cells["IsvGoodsNo"];
             Raise(Grid, "OnKeyDown", new KeyEventArgs(Keys.Down));
-            Grid.Rows[last + 1].Cells["ThirdCategoryNo"].Value = category;
             Grid.Rows[last + 1].Cells["IsvGoodsNo"].Value = barcode;
             Grid.Rows[last + 1].Cells["SafeDays"].Value = safeDays ?? DBNull.Value;
+            if (category != null)
+            {
+                Grid.CurrentCell = Grid.Rows[last + 1].Cells["ThirdCategoryNo"];
+                Grid.BeginEdit(false);
+                ((ComboBox)Grid.EditingControl).SelectedValue = category;
+            }
         }
 
         [Test]
@@ -31,12 +37,12 @@ namespace Torvoza.Kingshop.Tests
         {
             Sql("DELETE FROM KS2_JDGoods WHERE IsvGoodsNo = '6902000000010'");
             Click("查找");
-            EditAndAddRow("1101", "6902000000010", 7);
+            EditAndAddRow("1201", "6902000000010", 7);
             Assert.IsFalse(Grid.Columns.Cast<DataGridViewColumn>().Any(c => c.ReadOnly));
             CollectionAssert.AreEqual(new[] { false, false, true, true, true }, new[] { "查找", "编辑", "保存", "取消", "导入" }.Select(Enabled));
             Click("保存");
             CollectionAssert.AreEqual(new[] { "保存成功" }, Messages);
-            CollectionAssert.AreEqual(new[] { "6901000000011 1201 30", "6901000000028 1201 90", "6902000000010 1101 7" },
+            CollectionAssert.AreEqual(new[] { "6901000000011 1101 30", "6901000000028 1101 90", "6902000000010 1201 7" },
                 Column("SELECT CONCAT_WS(' ', IsvGoodsNo, ThirdCategoryNo, SafeDays) FROM KS2_JDGoods ORDER BY 1"));
             Assert.AreEqual(3, Grid.RowCount);
             Assert.IsTrue(Enabled("编辑") && !Enabled("保存"));

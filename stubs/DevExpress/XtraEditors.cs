@@ -123,6 +123,8 @@ namespace DevExpress.XtraEditors
     {
         public LookUpEdit()
         {
+            // Its own binding context, so a grid cell listing the same table doesn't move it.
+            BindingContext = new BindingContext();
             Properties.Changed += (s, e) => Bind();
         }
 

@@ -77,6 +77,18 @@ namespace DevExpress.XtraGrid
                 // The columns of the old source go, those put in by hand too.
                 Columns.Clear();
                 base.DataSource = value;
+                if (value is DataTable)
+                {
+                    // Rows that RejectChanges removes must not hold the current cell.
+                    ((DataTable)value).RowChanging += (s, e) =>
+                    {
+                        if (e.Action == DataRowAction.Rollback)
+                        {
+                            CancelEdit();
+                            CurrentCell = null;
+                        }
+                    };
+                }
                 if (value != null && ColumnCount == 0 && BindingContext != null)
                 {
                     // The columns are made at once, not when the window first binds.
