@@ -80,19 +80,28 @@ namespace Torvoza.Kingshop.Tests
             CollectionAssert.AreEqual(new[] { "6901000000011", "6901000000028", "6902000000010" }, Column("SELECT IsvGoodsNo FROM KS2_JDGoods ORDER BY 1"));
         }
 
-        [Test]
-        public void CancelAsksThenDropsEditsOnYes()
+        [TestCase(true)]
+        [TestCase(false)]
+        public void CancelAsksThenDropsEditsOnYes(bool addRow)
         {
-            EditAndAddRow("1101", "6902000000010", 7);
+            Click("编辑");
+            Grid.CurrentCell = Grid.Rows[2].Cells["IsvGoodsNo"];
+            if (addRow)
+            {
+                Raise(Grid, "OnKeyDown", new KeyEventArgs(Keys.Down));
+            }
+            Grid.CurrentCell = Grid.Rows[Grid.RowCount - 1].Cells["SafeDays"];
+            Grid.BeginEdit(false);
+            Grid.EditingControl.Text = "55";
             Answer("No");
             Click("取消");
             Assert.IsTrue(Enabled("保存"));
-            Assert.AreEqual(4, Grid.RowCount);
+            Assert.AreEqual(addRow ? 4 : 3, Grid.RowCount);
             Answer("Yes");
             Click("取消");
             CollectionAssert.AreEqual(new[] { "数据未保存，是否撤消？", "数据未保存，是否撤消？" }, Messages);
             Assert.IsTrue(Enabled("编辑") && !Enabled("保存"));
-            CollectionAssert.AreEqual(new[] { "1101", "1201", "1201" }, Rows().Select(r => r["ThirdCategoryNo"]));
+            CollectionAssert.AreEqual(new[] { "1101 180", "1201 90", "1201 365" }, Rows().Select(r => r["ThirdCategoryNo"] + " " + r["SafeDays"]));
         }
 
         [Test]

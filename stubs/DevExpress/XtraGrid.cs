@@ -74,18 +74,18 @@ namespace DevExpress.XtraGrid
             get { return base.DataSource; }
             set
             {
-                // The columns of the old source go, those put in by hand too.
+                // The columns of the old source go, those put in by hand too; neither they nor
+                // rows that RejectChanges removes may hold the current cell.
+                LeaveCurrentCell();
                 Columns.Clear();
                 base.DataSource = value;
                 if (value is DataTable)
                 {
-                    // Rows that RejectChanges removes must not hold the current cell.
                     ((DataTable)value).RowChanging += (s, e) =>
                     {
                         if (e.Action == DataRowAction.Rollback)
                         {
-                            CancelEdit();
-                            CurrentCell = null;
+                            LeaveCurrentCell();
                         }
                     };
                 }
@@ -99,6 +99,12 @@ namespace DevExpress.XtraGrid
         }
 
         public new event EventHandler DataSourceChanged;
+
+        private void LeaveCurrentCell()
+        {
+            CancelEdit();
+            CurrentCell = null;
+        }
     }
 }
 
