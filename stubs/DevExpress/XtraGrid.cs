@@ -53,7 +53,7 @@ namespace DevExpress.Utils
 namespace DevExpress.XtraGrid
 {
     /// <summary>
-    /// The grid: a DataGridView of its data source's rows. DataSourceChanged is raised once the
+    /// The grid: a DataGridView of its data source's rows, which raises DataSourceChanged once the
     /// columns of the new source exist.
     /// </summary>
     public class GridControl : DataGridView
@@ -89,16 +89,8 @@ namespace DevExpress.XtraGrid
                         }
                     };
                 }
-                if (value != null && ColumnCount == 0 && BindingContext != null)
-                {
-                    // The columns are made at once, not when the window first binds.
-                    OnBindingContextChanged(EventArgs.Empty);
-                }
-                DataSourceChanged?.Invoke(this, EventArgs.Empty);
             }
         }
-
-        public new event EventHandler DataSourceChanged;
 
         private void LeaveCurrentCell()
         {
