@@ -34,7 +34,7 @@ namespace Torvoza.Common
                 return false;
             }
             HSSFWorkbook book = new HSSFWorkbook();
-            ISheet sheet = book.CreateSheet(table.TableName);
+            ISheet sheet = book.CreateSheet();
             IRow header = sheet.CreateRow(0);
             for (int c = 0; c < table.Columns.Count; c++)
             {
