@@ -228,7 +228,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             DataTable table = (DataTable)DataSource;
             table.Rows.Add(table.NewRow());
-            DataGridViewColumn first = GridControl.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).First();
+            DataGridViewColumn first = VisibleColumns().First();
             GridControl.CurrentCell = GridControl.Rows[RowCount - 1].Cells[first.Index];
         }
 
@@ -253,7 +253,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// </summary>
         public void ExportToXls(string fileName)
         {
-            List<DataGridViewColumn> columns = GridControl.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ToList();
+            List<DataGridViewColumn> columns = VisibleColumns().ToList();
             HSSFWorkbook book = new HSSFWorkbook();
             ISheet sheet = book.CreateSheet();
             IRow header = sheet.CreateRow(0);
@@ -282,6 +282,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 book.Write(stream);
             }
+        }
+
+        private IEnumerable<DataGridViewColumn> VisibleColumns()
+        {
+            return GridControl.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex);
         }
 
         /// <summary>
