@@ -169,8 +169,11 @@ namespace Torvoza.Kingshop.JingDongCloud
                 // The import path gives its table the same name before it calls the same save
                 // method.
                 _DsMain.Tables[0].TableName = "BarCode";
-                KS2_JingDongCloud.SaveJDGoodsByBarCodes(_DsMain);
-                BusinessCommon.ShowMessage("保存成功", "");
+                DataSet failedDataSet = KS2_JingDongCloud.SaveJDGoodsByBarCodes(_DsMain);
+                if (failedDataSet != null && failedDataSet.Tables[0].Rows.Count > 0)
+                    BusinessCommon.ShowMessage("以下条形码保存失败：" + string.Join(",", failedDataSet.Tables[0].Rows.Cast<DataRow>().Select(r => r["IsvGoodsNo"])), "提示");
+                else
+                    BusinessCommon.ShowMessage("保存成功", "");
                 btnQuery_ItemClick(null, null);
             }
             catch (Exception ex)

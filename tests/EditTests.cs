@@ -71,12 +71,12 @@ namespace Torvoza.Kingshop.Tests
         }
 
         [Test]
-        public void SaveDropsBlankRowsAndSkipsUnknownBarcodes()
+        public void SaveDropsBlankRowsAndNamesUnknownBarcodes()
         {
             EditAndAddRow("1101", "1234567890123", 5);
             Raise(Grid, "OnKeyDown", new KeyEventArgs(Keys.Down));
             Click("保存");
-            CollectionAssert.AreEqual(new[] { "保存成功" }, Messages);
+            CollectionAssert.AreEqual(new[] { "以下条形码保存失败：1234567890123" }, Messages);
             CollectionAssert.AreEqual(new[] { "6901000000011", "6901000000028", "6902000000010" }, Column("SELECT IsvGoodsNo FROM KS2_JDGoods ORDER BY 1"));
         }
 
