@@ -573,34 +573,40 @@ namespace Torvoza.Kingshop.JingDongCloud
         /// </summary>
         private void barImport_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (Import())
+            try
             {
-                _DsMain = _ImportData;
-                devGridControl1.DataSource = _DsMain.Tables[0];
-                DataSet failedDataSet = KS2_JingDongCloud.SaveJDGoodsByBarCodes(_DsMain);
-                if (failedDataSet != null && failedDataSet.Tables[0].Rows.Count > 0)
+                if (Import())
                 {
-                    DialogResult result = DevExpress.XtraEditors.XtraMessageBox.Show("是否导出失败数据？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
-                    if (result == DialogResult.Yes)
+                    _DsMain = _ImportData;
+                    devGridControl1.DataSource = _DsMain.Tables[0];
+                    DataSet failedDataSet = KS2_JingDongCloud.SaveJDGoodsByBarCodes(_DsMain);
+                    if (failedDataSet != null && failedDataSet.Tables[0].Rows.Count > 0)
                     {
-
-                        failedDataSet.Tables[0].Columns["ThirdCategoryNo"].SetOrdinal(0);
-                        failedDataSet.Tables[0].Columns["ThirdCategoryNo"].ColumnName = "商品三级分类编号";  
-                        failedDataSet.Tables[0].Columns["IsvGoodsNo"].ColumnName = "条形码";                 
-                        failedDataSet.Tables[0].Columns["SafeDays"].ColumnName = "保质天数";                       
-                        bool bResult = BusinessCommon.ExportToExcel(failedDataSet.Tables[0], "导出失败数据");
-                        if (bResult)
+                        DialogResult result = DevExpress.XtraEditors.XtraMessageBox.Show("是否导出失败数据？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
+                        if (result == DialogResult.Yes)
                         {
-                            BusinessCommon.ShowMessage("导出成功", "提示");
+
+                            failedDataSet.Tables[0].Columns["ThirdCategoryNo"].SetOrdinal(0);
+                            failedDataSet.Tables[0].Columns["ThirdCategoryNo"].ColumnName = "商品三级分类编号";  
+                            failedDataSet.Tables[0].Columns["IsvGoodsNo"].ColumnName = "条形码";                 
+                            failedDataSet.Tables[0].Columns["SafeDays"].ColumnName = "保质天数";                       
+                            bool bResult = BusinessCommon.ExportToExcel(failedDataSet.Tables[0], "导出失败数据");
+                            if (bResult)
+                            {
+                                BusinessCommon.ShowMessage("导出成功", "提示");
+                            }
                         }
                     }
+                    else
+                        BusinessCommon.ShowMessage("导入成功", "提示");
+                    // Re-queries either way, so the grid shows stored data instead of the raw import.
+                    btnQuery_ItemClick(null, null);
                 }
-                else
-                    BusinessCommon.ShowMessage("导入成功", "提示");
-                // Re-queries either way, so the grid shows stored data instead of the raw import.
-                btnQuery_ItemClick(null, null);
             }
-
+            catch (Exception ex)
+            {
+                BusinessCommon.ShowMessage(ex.ToString(), "");
+            }
         }
 
         #endregion

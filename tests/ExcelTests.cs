@@ -80,6 +80,19 @@ namespace Torvoza.Kingshop.Tests
         }
 
         [Test]
+        public void ImportOfUnreadableFileShowsErrorAndKeepsEditing()
+        {
+            string path = Path.Combine(_folder, "导入.xls");
+            File.WriteAllText(path, "not a workbook");
+            Click("编辑");
+            Answer(path);
+            Click("导入数据");
+            StringAssert.Contains("NotOLE2FileException", Messages.Single());
+            Assert.AreEqual(3, Grid.RowCount);
+            Assert.IsTrue(Enabled("保存"));
+        }
+
+        [Test]
         public void ImportExportsFailedRowsOnYes()
         {
             Click("编辑");
