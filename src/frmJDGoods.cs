@@ -491,6 +491,8 @@ namespace Torvoza.Kingshop.JingDongCloud
         {
             bool result = false;
             Torvoza.Controls.FormWaiting frm = new Torvoza.Controls.FormWaiting();
+            Microsoft.Office.Interop.Excel.Application excel = null;
+            Microsoft.Office.Interop.Excel._Workbook xBk = null;
             try
             {
                 OpenFileDialog ofd = new OpenFileDialog();
@@ -503,8 +505,6 @@ namespace Torvoza.Kingshop.JingDongCloud
                     Application.DoEvents();
                     frm.Show();
 
-                    Microsoft.Office.Interop.Excel.Application excel;
-                    Microsoft.Office.Interop.Excel._Workbook xBk;
                     excel = new Microsoft.Office.Interop.Excel.Application();
                     xBk = excel.Workbooks.Add(savePath);
                     Microsoft.Office.Interop.Excel.Worksheet wks = (Microsoft.Office.Interop.Excel.Worksheet)xBk.Worksheets[1];
@@ -534,9 +534,8 @@ namespace Torvoza.Kingshop.JingDongCloud
                         newRow["ThirdCategoryNo"] = thirdcategoryNo;
                         newRow["IsvGoodsNo"] = isvGoodsNo;
                         newRow["SafeDays"] = safedays;
-                                                
+                        frm.SetProgressValue();
                     }
-                    frm.SetProgressValue();
                     _ImportData = dsResult;
                     _ImportData.Tables[0].TableName = "BarCode";
                     if (iOrder > 0)
@@ -546,16 +545,22 @@ namespace Torvoza.Kingshop.JingDongCloud
                     }
                     excel.DisplayAlerts = false;
                     xBk.SaveCopyAs(savePath);
-                    xBk.Close(false, "", false);
-                    excel.Quit();                   
                     result = true;
                 }
                 return result;
             }
             finally
             {
-                // The waiting form is closed on every path, including an exception while reading
-                // the workbook.
+                // The workbook, Excel and the waiting form are closed on every path, including an
+                // exception while reading the workbook.
+                if (xBk != null)
+                {
+                    xBk.Close(false, "", false);
+                }
+                if (excel != null)
+                {
+                    excel.Quit();
+                }
                 if (frm != null)
                 {
                     frm.Close();
