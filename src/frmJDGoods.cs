@@ -119,8 +119,7 @@ namespace Torvoza.Kingshop.JingDongCloud
               }
             }
             gvJDGoods.Columns["Selected"].OptionsColumn.AllowEdit = true;
-            var colSafeDays = gvJDGoods.Columns["SafeDays"];
-            colSafeDays.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
+            gvJDGoods.Columns["SafeDays"].AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
 
         }
         #endregion
@@ -418,10 +417,10 @@ namespace Torvoza.Kingshop.JingDongCloud
         private void barCheck_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             int selectvalue = 0;
-            string value = e.Item.Caption.ToString().Trim();
+            string value = e.Item.Caption.Trim();
             if (value == "全选中")
             {
-                selectvalue = 1; ;
+                selectvalue = 1;
             }
             else if (value == "全取消")
             {
@@ -521,7 +520,7 @@ namespace Torvoza.Kingshop.JingDongCloud
                     for (int i = 2; i <= wks.UsedRange.Rows.Count; i++)
                     {
                         //商品三级分类编码
-                        string thirdcategoryNo = Core.ConvertService.ConvertToString(((Microsoft.Office.Interop.Excel.Range)wks.Cells[i, 1]).Value2);
+                        string thirdcategoryNo = ConvertService.ConvertToString(((Microsoft.Office.Interop.Excel.Range)wks.Cells[i, 1]).Value2);
                         //条形码
                         string isvGoodsNo = ConvertService.ConvertToString(((Microsoft.Office.Interop.Excel.Range)wks.Cells[i, 2]).Value2);
 
