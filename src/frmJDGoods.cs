@@ -110,12 +110,12 @@ namespace Torvoza.Kingshop.JingDongCloud
             gvJDGoods.OptionsBehavior.Editable = true;
             // In browse mode only the Selected check box stays editable. Edit unlocks the other
             // columns.
-            foreach (DevExpress.XtraGrid.Columns.GridColumn gridColumn1 in gvJDGoods.Columns)
+            foreach (DevExpress.XtraGrid.Columns.GridColumn gridColumn in gvJDGoods.Columns)
             {
-                if (gridColumn1.FieldName != "Selected")
+                if (gridColumn.FieldName != "Selected")
                 {
-                    gridColumn1.OptionsColumn.AllowEdit = false;
-                    gridColumn1.OptionsColumn.ReadOnly = true;
+                    gridColumn.OptionsColumn.AllowEdit = false;
+                    gridColumn.OptionsColumn.ReadOnly = true;
               }
             }
             gvJDGoods.Columns["Selected"].OptionsColumn.AllowEdit = true;
@@ -281,23 +281,23 @@ namespace Torvoza.Kingshop.JingDongCloud
         {
             gvJDGoods.CloseEditor();
             gvJDGoods.UpdateCurrentRow();
-            DataSet upLoadDs = new DataSet();
-            DataTable dtUpLoad = new DataTable();
-            dtUpLoad.Columns.Add("IsvGoodsNo");
-            dtUpLoad.TableName = "KS2_JDGoods";
-            upLoadDs.Tables.Add(dtUpLoad);
+            DataSet deleteDs = new DataSet();
+            DataTable dtDelete = new DataTable();
+            dtDelete.Columns.Add("IsvGoodsNo");
+            dtDelete.TableName = "KS2_JDGoods";
+            deleteDs.Tables.Add(dtDelete);
             DataRow[] rows = _DsMain.Tables[0].Select("Selected = 1");
             if (rows.Length != 0)
             {
                 foreach (DataRow dr in rows)
                 {
-                    DataRow newRow = dtUpLoad.NewRow();
+                    DataRow newRow = dtDelete.NewRow();
                     newRow["IsvGoodsNo"] = dr["IsvGoodsNo"];
-                    dtUpLoad.Rows.Add(newRow);
+                    dtDelete.Rows.Add(newRow);
                 }
                 try
                 {
-                    int result = KS2_JingDongCloud.DeleteJDGoods(upLoadDs);
+                    int result = KS2_JingDongCloud.DeleteJDGoods(deleteDs);
                     if (result >= 0)
                     {
                         BusinessCommon.ShowMessage("删除成功", "");
@@ -324,12 +324,12 @@ namespace Torvoza.Kingshop.JingDongCloud
             gvJDGoods.CloseEditor();
             gvJDGoods.UpdateCurrentRow();
             gvJDGoods.OptionsBehavior.Editable = true;
-            foreach (DevExpress.XtraGrid.Columns.GridColumn gridColumn1 in gvJDGoods.Columns)
+            foreach (DevExpress.XtraGrid.Columns.GridColumn gridColumn in gvJDGoods.Columns)
             {
-                if (gridColumn1.FieldName != "Selected")
+                if (gridColumn.FieldName != "Selected")
                 {
-                    gridColumn1.OptionsColumn.AllowEdit = true;
-                    gridColumn1.OptionsColumn.ReadOnly = false;
+                    gridColumn.OptionsColumn.AllowEdit = true;
+                    gridColumn.OptionsColumn.ReadOnly = false;
                 }
             }
             if (gvJDGoods.RowCount == 0)
